@@ -1,0 +1,29 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TouchMove : MonoBehaviour {
+	
+	public GameObject @object ;
+	
+	#region Methods
+
+	public  virtual void  Update (){
+		int  i = 0;
+		Touch[]  temparray = Input.touches ;
+		for (int j = temparray.Length; i < j; i++) {
+			Touch  touch = temparray[ i ];
+			var  ray = Camera.main.ScreenPointToRay(touch.position);
+			var  hit = new RaycastHit();
+		
+			if (Physics.Raycast(ray, out hit, 100)) {
+				if (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved) {
+		                var objectPos = Camera.main.transform.InverseTransformPoint(Camera.main.transform.position); 
+					@object .transform.position = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, objectPos.z - 0.5f));
+				}
+			}
+		}
+	}
+
+	public virtual  void  Main (){}
+	#endregion
+}
