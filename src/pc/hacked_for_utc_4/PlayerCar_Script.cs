@@ -222,6 +222,10 @@ public void Update () {
 	GameObject carobj = GameObject.Find("Model_Vehicles_Tractor");
 	GameObject trailerObj = GameObject.Find("trailer");
 	GameObject parksimble = GameObject.Find("parksimble");
+	if(IsParked(carobj, obj))
+		levelCompleted = true;
+	if(IsParked(trailerObj, parksimble))
+		TrailerParked = true;
 	
 				FrontLeftWheel.motorTorque = (EngineTorque / GearRatio[CurrentGear]) * simplevaue;
 				FrontRightWheel.motorTorque = (EngineTorque / GearRatio[CurrentGear]) * simplevaue;
@@ -254,7 +258,7 @@ public void Update () {
 	ArrayList toRemove = new ArrayList();
 	 foreach(TouchTracker tracker in trackers)
 	 {
-	 	if(tracker.isDirty)
+	 	if(!tracker.isDirty)
 	 	{
 	 		toRemove.Add(tracker);
 	 	}
@@ -641,6 +645,12 @@ public void setCameraView()
 		CameraViewChanged = false;
 		cameraCurrentView = eCameraAngles.Normal;
 	}
+}
+
+// Parked: the vehicle stands within 0.8 of the area on x and on z, as dumperscript tests its parkingarea.
+public bool IsParked(GameObject vehicle, GameObject area)
+{
+	return vehicle != null && area != null && Mathf.Abs(vehicle.transform.position.x - area.transform.position.x) <= 0.8f && Mathf.Abs(vehicle.transform.position.z - area.transform.position.z) <= 0.8f;
 }
 
 public void ShiftGears()

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 [System.Serializable]
-public class TouchTracker1  {
+public class TouchTracker  {
 	public int  fingerId  ;
 	public Touch  touch  ;
 	public bool  isDirty  ;
@@ -28,7 +28,7 @@ public class TouchTracker1  {
 	public bool  isSteering;
 	public bool  steer;
 	
-	public TouchTracker1 (Touch  firstTouch ){
+	public TouchTracker (Touch  firstTouch ){
 		this.m = true;
 		this.fingerId = firstTouch.fingerId;
 		this.firstTouch = firstTouch;
