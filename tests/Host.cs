@@ -44,16 +44,31 @@ public abstract class Host
 		Engine.Frame();
 	}
 
-	// A finger put down on a GUI rect and held there for the frames.
+	// A finger put down on a GUI rect and held there for the frames, beside the fingers already down.
 	protected static void Hold (Rect guiRect, int frames, int fingerId = 1)
 	{
 		var touch = new Touch { fingerId = fingerId, position = new Vector2(guiRect.center.x, Screen.height - guiRect.center.y), phase = TouchPhase.Began };
+		var others = Input.touches.Where(other => other.fingerId != fingerId).ToArray();
 		for (var frame = 0; frame < frames; frame++)
 		{
-			Input.touches = new[] { touch };
+			Input.touches = others.Append(touch).ToArray();
 			Engine.Frame();
 			touch.phase = TouchPhase.Stationary;
 		}
+	}
+
+	// A finger takes the touch steering wheel at its top and drags it to its right side.
+	protected static void Steer ()
+	{
+		var wheel = tuchsteering.wheelPosition;
+		var touch = new Touch { fingerId = 3, position = new Vector2(wheel.center.x, Screen.height - wheel.y - 2), phase = TouchPhase.Began };
+		Input.touches = new[] { touch };
+		Engine.Frame();
+		touch.position = new Vector2(wheel.x + wheel.width, Screen.height - wheel.center.y);
+		touch.phase = TouchPhase.Moved;
+		Input.touches = new[] { touch };
+		Engine.Frame();
+		Engine.Frame();
 	}
 
 	protected static void Lift ()
