@@ -65,6 +65,7 @@ public class DumperLevelTests : DumperHost
 		Assert.Contains("interstitial", ads);
 		Assert.True(Drawn("level-cmplted-frame"));
 		Assert.Equal(18, PlayerPrefs.GetInt("TOTALCOINS"));
+		Assert.Equal(160, PlayerPrefs.GetInt("level2"));
 		Assert.Equal(5, PlayerPrefs.GetInt("LockedLevel5"));
 		Engine.Frame();
 		Assert.Equal(18, PlayerPrefs.GetInt("TOTALCOINS"));
@@ -128,6 +129,7 @@ public class DumperLevelTests : DumperHost
 		Click("resume-btn-off");
 		Assert.False(Drawn("pause-menu-frame"));
 		Assert.Equal(1, Time.timeScale);
+		Assert.True(Drawn("2:40"));
 	}
 
 	[Fact]
@@ -160,10 +162,14 @@ public class DumperLevel2DTests : DumperHost
 		Assert.True(truck.FrontLeftWheel.motorTorque < 0);
 		Lift();
 		Assert.Equal(0, truck.FrontLeftWheel.motorTorque);
+		Click("pause");
+		Click("resume-btn-off");
+		Assert.True(Drawn("2:40"));
 
 		truck.transform.position = new Vector3(50, 0, 50);
 		Engine.Frame();
 		Assert.True(Drawn("level-cmplted-frame"));
 		Assert.Equal(8, PlayerPrefs.GetInt("TOTALCOINS"));
+		Assert.Equal(160, PlayerPrefs.GetInt("level2"));
 	}
 }

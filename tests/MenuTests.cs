@@ -28,13 +28,14 @@ public class MainMenuTests : Host
 	}
 
 	[Fact]
-	public void FirstStartKeepsASavedSound ()
+	public void FirstStartKeepsTheSavedSoundAndControl ()
 	{
 		PlayerPrefs.SetString("Sound", "Off");
-		AudioListener.volume = 0;
+		PlayerPrefs.SetString("TurnControl", "accelometer");
 		Engine.Frame();
 		Assert.Equal("Off", PlayerPrefs.GetString("Sound"));
 		Assert.Equal(0, AudioListener.volume);
+		Assert.Equal("accelometer", PlayerPrefs.GetString("TurnControl"));
 		Assert.True(Drawn("SoundOff"));
 	}
 

@@ -10,10 +10,13 @@ public class MouseSteeringWheelTests : Host
 		wheel.wheelTexture = Art("wheel");
 		wheel.maximumAngle = 50;
 		Engine.Frame();
-		Input.mousePosition = new Vector3(64, 150, 0);
+		Input.mousePosition = new Vector3(112, 150, 0);
 		Input.mouseDown = true;
 		Engine.Frame();
-		Input.mousePosition = new Vector3(134, 80, 0);
+		Input.mousePosition = new Vector3(162, 130, 0);
+		Engine.Frame();
+		Assert.Equal(0.45f, PlayerCar_Script.xAxis, 3);
+		Input.mousePosition = new Vector3(182, 80, 0);
 		Engine.Frame();
 		Assert.Equal(0.5f, PlayerCar_Script.xAxis, 3);
 		Assert.Equal(50, GUI.calls[0].rotation, 3);
@@ -55,7 +58,7 @@ public class DragByTouchTests : Host
 		Touch(448, 240, TouchPhase.Began);
 		Assert.Equal(1, box.transform.position.x, 3);
 		Assert.Equal(0, box.transform.position.z, 3);
-		Assert.Equal(10.5f, box.transform.position.y, 3);
+		Assert.Equal(0.5f, box.transform.position.y, 3);
 
 		Touch(100, 100, TouchPhase.Moved);
 		Assert.Equal(1, box.transform.position.x, 3);

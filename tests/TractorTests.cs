@@ -64,6 +64,9 @@ public class TractorLevelTests : Host
 		Assert.True(PlayerCar_Script.BrakeButtonPressed);
 		Lift();
 		Assert.Equal(0, car.FrontLeftWheel.brakeTorque);
+		Input.keysHeld.Add("space");
+		Engine.Frame();
+		Assert.Equal(1000, car.FrontLeftWheel.brakeTorque);
 	}
 
 	[Fact]
@@ -156,7 +159,7 @@ public class TractorLevelTests : Host
 		Click("resume-btn-off");
 		Engine.Frame();
 		Assert.False(Drawn("pause-menu-frame"));
-		Assert.True(Drawn("Time : 148"));
+		Assert.True(Drawn("Time : 149"));
 
 		Input.keysDown.Add(KeyCode.Escape);
 		Engine.Frame();

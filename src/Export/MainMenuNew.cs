@@ -36,13 +36,20 @@ public class MainMenuNew : MonoBehaviour
 		AdsManager.ShowBanner();
 		if (MainMenuNew.controleboolean)
 		{
-			PlayerPrefs.SetString("TurnControl", "steering");
+			if (PlayerPrefs.GetString("TurnControl") != "accelometer")
+			{
+				PlayerPrefs.SetString("TurnControl", "steering");
+			}
 			PlayerPrefs.Save();
 			if (PlayerPrefs.GetString("Sound") != "On" && PlayerPrefs.GetString("Sound") != "Off")
 			{
 				PlayerPrefs.SetString("Sound", "On");
 				PlayerPrefs.Save();
 				AudioListener.volume = 1f;
+			}
+			else if (PlayerPrefs.GetString("Sound") == "Off")
+			{
+				AudioListener.volume = 0f;
 			}
 			MainMenuNew.controleboolean = false;
 		}

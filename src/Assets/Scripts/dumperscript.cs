@@ -359,8 +359,8 @@ public class dumperscript : MonoBehaviour
                 FrontRightWheel.steerAngle = 15 * Input.acceleration.x;
             }
 
-            FrontLeftWheel.brakeTorque = brakevaue;
-            FrontRightWheel.brakeTorque = brakevaue;
+            FrontLeftWheel.brakeTorque += brakevaue;
+            FrontRightWheel.brakeTorque += brakevaue;
         }
         foreach (dumperTouchTracker tt2 in trackers)
         {
@@ -437,6 +437,7 @@ public class dumperscript : MonoBehaviour
         {
             Time.timeScale = 0;
             transform.rigidbody.Sleep();
+            score = (int)(timeDuration - startTime);
             if (Application.loadedLevel < 9 && !ScoreUpdate)
             {
                 PlayerPrefs.SetInt(Application.loadedLevelName, score);
@@ -445,7 +446,6 @@ public class dumperscript : MonoBehaviour
                 PlayerPrefs.Save();
                 ScoreUpdate = true;
             }
-            score = (int)(timeDuration - startTime);
             (((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering)))).enabled = false;
             gmstate = gamestate.nonplay;
             if (isDeathAds)
@@ -622,7 +622,7 @@ public class dumperscript : MonoBehaviour
             {
                 isPaused = false;
                 gmstate = gamestate.play;
-                timeDuration += Time.timeSinceLevelLoad - timer;
+                timeDuration += Time.timeSinceLevelLoad - 6 - timer;
 
             }
             if (GUI.Button(new Rect(GetWidth(320), GetHeight(250), GetWidth(150), GetHeight(42)), "", RestartButtonStyle))

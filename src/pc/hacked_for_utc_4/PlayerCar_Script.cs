@@ -230,8 +230,8 @@ public void Update () {
 				FrontLeftWheel.motorTorque = (EngineTorque / GearRatio[CurrentGear]) * simplevaue;
 				FrontRightWheel.motorTorque = (EngineTorque / GearRatio[CurrentGear]) * simplevaue;
 				
-				FrontLeftWheel.brakeTorque = brakevaue;
-				FrontRightWheel.brakeTorque = brakevaue;
+				FrontLeftWheel.brakeTorque += brakevaue;
+				FrontRightWheel.brakeTorque += brakevaue;
 
 	FrontLeftWheel.steerAngle = 10 * xAxis;
 	FrontRightWheel.steerAngle = 10 * xAxis;
@@ -426,7 +426,7 @@ public void showgui()
 			GameObject.Find("trailer").GetComponent<Rigidbody>().Sleep();
 		}
 	
-		if(isPaused && !timeOver && TrailerParked == false && !isCrashed)
+		if(isPaused && !timeOver && levelCompleted && TrailerParked == false && !isCrashed)
 		{
 			transform.GetComponent<Rigidbody>().Sleep();
 			if(TrailerParked == false)
@@ -571,7 +571,7 @@ GetComponent<AudioSource>().Pause();
 			GetComponent<AudioSource>().clip = Idlesound;
 			 GetComponent<AudioSource>().PlayDelayed(2); 
 			gmstate = egamestate.play;
-			timeDuration = timeDuration + Time.timeSinceLevelLoad-timer;
+			timeDuration = timeDuration + Time.timeSinceLevelLoad+1-timer;
 		}
 		if (GUI.Button (new Rect(GetWidth(330),  GetHeight(210), GetWidth(130),  GetHeight(44)), "",RestartButtonStyle))
 		{

@@ -334,8 +334,8 @@ public class dumperscript1 : MonoBehaviour
 				((WheelCollider) this.FrontRightWheel).steerAngle = (float) (15 * Input.acceleration.x);
 			}
 			
-			((WheelCollider) this.FrontLeftWheel).brakeTorque = (float) brakevaue;
-			((WheelCollider) this.FrontRightWheel).brakeTorque = (float) brakevaue;
+			((WheelCollider) this.FrontLeftWheel).brakeTorque += (float) brakevaue;
+			((WheelCollider) this.FrontRightWheel).brakeTorque += (float) brakevaue;
 		}
 		
 		int i = Input.touchCount;
@@ -444,6 +444,7 @@ public class dumperscript1 : MonoBehaviour
 		{
 			Time.timeScale = (float) 0;
 			((Transform) ((Component) this).transform).rigidbody.Sleep();
+			score = (int) (timeDuration - startTime);
 			if (Application.loadedLevel < 9 && !((bool) ScoreUpdate))
 			{
 				PlayerPrefs.SetInt((string) Application.loadedLevelName, (int) score);
@@ -453,7 +454,6 @@ public class dumperscript1 : MonoBehaviour
 				ScoreUpdate = true;
 			}
 			
-			score = (int) (timeDuration - startTime);
 			((MonoBehaviour) (dumpertuchsteering1)  ((Component) this).GetComponent(typeof(dumpertuchsteering1))).enabled = false;
 			gmstate = gamestate1.nonplay;
 			if (isDeathAds)
@@ -614,7 +614,7 @@ public class dumperscript1 : MonoBehaviour
 			{
 				isPaused = false;
 				gmstate = gamestate1.play;
-				timeDuration += (double) (Time.timeSinceLevelLoad - timer);
+				timeDuration += (double) (Time.timeSinceLevelLoad - 6 - timer);
 			}
 			
 			if (GUI.Button((Rect) new Rect((float) GetWidth((float) 325), (float) GetHeight((float) 230), (float) GetWidth((float) 167), (float) GetHeight((float) 73)), String.Empty, (GUIStyle) RestartButtonStyle))

@@ -17,7 +17,7 @@ public class TouchMove : MonoBehaviour {
 		
 			if (Physics.Raycast(ray, out hit, 100)) {
 				if (touch.phase == TouchPhase.Began || touch.phase == TouchPhase.Moved) {
-		                var objectPos = Camera.main.transform.InverseTransformPoint(Camera.main.transform.position); 
+		                var objectPos = Camera.main.transform.InverseTransformPoint(hit.transform.position); 
 					@object .transform.position = Camera.main.ScreenToWorldPoint(new Vector3(touch.position.x, touch.position.y, objectPos.z - 0.5f));
 				}
 			}

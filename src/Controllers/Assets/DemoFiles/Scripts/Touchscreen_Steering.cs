@@ -28,7 +28,7 @@ public class Touchscreen_Steering : MonoBehaviour {
 		this.wheelBeingHeld = false;
 		this.wheelPosition = new Rect(( this.w *  0.04f ), this.h -  (this.w *  0.2f ), this.w *  0.2f ,
 			                              this.w *  0.2f );
-		this.wheelCenter = new Vector2(this.wheelPosition.x + this.wheelPosition.width *  0.2f, 
+		this.wheelCenter = new Vector2(this.wheelPosition.x + this.wheelPosition.width *  0.5f, 
 			                               Screen.height -  (this.wheelPosition.y +  this.wheelPosition.height *  0.5f ));
 		this.wheelAngle = 0;
 	}

@@ -21,6 +21,7 @@ public class colliders : MonoBehaviour {
 				PlayerCar_Script.isCrashed = true;
 	
 				GetComponent<AudioSource> ().PlayOneShot (diconnectbodysounds);
+				yield break;
 			}
 		}
 	}
