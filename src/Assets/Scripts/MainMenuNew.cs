@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using System.Collections;
 
 [Serializable]
@@ -30,7 +28,7 @@ public class MainMenuNew : MonoBehaviour
 	private Rect ratePos;
 	private Rect morePos;
 	private bool iscontrole;
-	private object isQuit;
+	private bool isQuit;
 	public void Start()
 	{
 		AdsManager.ShowBanner();
@@ -83,23 +81,23 @@ public class MainMenuNew : MonoBehaviour
 		this.moreStyle.normal.background = (Texture2D)Resources.Load("MainMenu/more-games_off");
 		this.moreStyle.hover.background = (Texture2D)Resources.Load("MainMenu/more-games_on");
 		this.moreStyle.active.background = (Texture2D)Resources.Load("MainMenu/more-games_on");
-		this.backgroundScreenPos1 = new Rect((float)0, (float)0, (float)this.GetWidth((float)800), (float)this.GetHeight((float)480));
-		this.playPos = new Rect((float)this.GetWidth((float)300), (float)this.GetHeight((float)270), (float)this.GetWidth((float)200), (float)this.GetHeight((float)51));
-		this.ratePos = new Rect((float)this.GetWidth((float)510), (float)this.GetHeight((float)338), (float)this.GetWidth((float)64), (float)this.GetWidth((float)64));
-		this.morePos = new Rect((float)this.GetWidth((float)415), (float)this.GetHeight((float)338), (float)this.GetWidth((float)64), (float)this.GetWidth((float)64));
+		this.backgroundScreenPos1 = new Rect(0, 0, this.GetWidth(800), this.GetHeight(480));
+		this.playPos = new Rect(this.GetWidth(300), this.GetHeight(270), this.GetWidth(200), this.GetHeight(51));
+		this.ratePos = new Rect(this.GetWidth(510), this.GetHeight(338), this.GetWidth(64), this.GetWidth(64));
+		this.morePos = new Rect(this.GetWidth(415), this.GetHeight(338), this.GetWidth(64), this.GetWidth(64));
 		this.isQuit = false;
 	}
 
 	public void Update()
 	{
-		if (Input.GetKeyUp(KeyCode.Escape) && !RuntimeServices.ToBool(this.isQuit))
+		if (Input.GetKeyUp(KeyCode.Escape) && !this.isQuit)
 		{
 			CallUnityAd.callAds = true;
 			this.isQuit = true;
 		}
 		else
 		{
-			if (Input.GetKeyUp(KeyCode.Escape) && RuntimeServices.ToBool(this.isQuit))
+			if (Input.GetKeyUp(KeyCode.Escape) && this.isQuit)
 			{
 				this.isQuit = false;
 			}
@@ -114,7 +112,7 @@ public class MainMenuNew : MonoBehaviour
 		}
 		else
 		{
-			if (RuntimeServices.ToBool(this.isQuit))
+			if (this.isQuit)
 			{
 				this.Quit();
 			}
@@ -127,13 +125,13 @@ public class MainMenuNew : MonoBehaviour
 
 	public void Quit()
 	{
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)this.GetWidth((float)800), (float)this.GetHeight((float)480)), this.Quitbg);
-		if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.5f, (float)Screen.width * 0.15f, (float)((float)Screen.width * 0.2f * 0.25f)), string.Empty, this.Quittaxture))
+		GUI.DrawTexture(new Rect(0, 0, this.GetWidth(800), this.GetHeight(480)), this.Quitbg);
+		if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.5f, Screen.width * 0.15f, Screen.width * 0.2f * 0.25f), string.Empty, this.Quittaxture))
 		{
 			this.isQuit = false;
 			Application.Quit();
 		}
-		if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.5f, (float)Screen.width * 0.15f, (float)((float)Screen.width * 0.2f * 0.25f)), string.Empty, this.TryMetaxture))
+		if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.5f, Screen.width * 0.15f, Screen.width * 0.2f * 0.25f), string.Empty, this.TryMetaxture))
 		{
 			this.isQuit = false;
 		}
@@ -141,19 +139,19 @@ public class MainMenuNew : MonoBehaviour
 
 	public void showcontrole()
 	{
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)this.GetWidth((float)800), (float)this.GetHeight((float)480)), this.settingsMenubg);
-		if (GUI.Button(new Rect((float)Screen.width * 0.04f, (float)Screen.height * 0.8f, (float)Screen.width * 0.2f, (float)((float)Screen.width * 0.2f * 0.25f)), string.Empty, this.backtaxture))
+		GUI.DrawTexture(new Rect(0, 0, this.GetWidth(800), this.GetHeight(480)), this.settingsMenubg);
+		if (GUI.Button(new Rect(Screen.width * 0.04f, Screen.height * 0.8f, Screen.width * 0.2f, Screen.width * 0.2f * 0.25f), string.Empty, this.backtaxture))
 		{
 			this.iscontrole = false;
 		}
 		if (PlayerPrefs.GetString("TurnControl") == "steering")
 		{
-			if (GUI.Button(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.37f, (float)Screen.width * 0.4f, (float)((float)Screen.width * 0.4f * 0.61f)), string.Empty, this.steeringtextureselcted))
+			if (GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.37f, Screen.width * 0.4f, Screen.width * 0.4f * 0.61f), string.Empty, this.steeringtextureselcted))
 			{
 				PlayerPrefs.SetString("TurnControl", "steering");
 				PlayerPrefs.Save();
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.5f, (float)Screen.height * 0.37f, (float)Screen.width * 0.4f, (float)((float)Screen.width * 0.4f * 0.61f)), string.Empty, this.tiltTEXTURE))
+			if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.37f, Screen.width * 0.4f, Screen.width * 0.4f * 0.61f), string.Empty, this.tiltTEXTURE))
 			{
 				PlayerPrefs.SetString("TurnControl", "accelometer");
 				PlayerPrefs.Save();
@@ -161,12 +159,12 @@ public class MainMenuNew : MonoBehaviour
 		}
 		else
 		{
-			if (GUI.Button(new Rect((float)Screen.width * 0.05f, (float)Screen.height * 0.37f, (float)Screen.width * 0.4f, (float)((float)Screen.width * 0.4f * 0.61f)), string.Empty, this.steeringtexture))
+			if (GUI.Button(new Rect(Screen.width * 0.05f, Screen.height * 0.37f, Screen.width * 0.4f, Screen.width * 0.4f * 0.61f), string.Empty, this.steeringtexture))
 			{
 				PlayerPrefs.SetString("TurnControl", "steering");
 				PlayerPrefs.Save();
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.5f, (float)Screen.height * 0.37f, (float)Screen.width * 0.4f, (float)((float)Screen.width * 0.4f * 0.61f)), string.Empty, this.tiltTEXTUREselected))
+			if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.37f, Screen.width * 0.4f, Screen.width * 0.4f * 0.61f), string.Empty, this.tiltTEXTUREselected))
 			{
 				PlayerPrefs.SetString("TurnControl", "accelometer");
 				PlayerPrefs.Save();
@@ -177,7 +175,7 @@ public class MainMenuNew : MonoBehaviour
 	public void showGUI()
 	{
 		GUI.DrawTexture(this.backgroundScreenPos1, this.backgroundScreen1);
-		if (GUI.Button(new Rect((float)Screen.width * 0.52f, (float)Screen.height * 0.7f, (float)Screen.width * 0.08f, (float)Screen.width * 0.08f), string.Empty, this.settingbtn))
+		if (GUI.Button(new Rect(Screen.width * 0.52f, Screen.height * 0.7f, Screen.width * 0.08f, Screen.width * 0.08f), string.Empty, this.settingbtn))
 		{
 			this.iscontrole = true;
 		}
@@ -186,13 +184,13 @@ public class MainMenuNew : MonoBehaviour
 			this.StartCoroutine(this.showLoading());
 			Application.LoadLevel("SelectionMenu");
 		}
-		if (PlayerPrefs.GetString("Sound") == "Off" && GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.7f, (float)Screen.width * 0.08f, (float)Screen.width * 0.08f), string.Empty, this.SoundOff))
+		if (PlayerPrefs.GetString("Sound") == "Off" && GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.7f, Screen.width * 0.08f, Screen.width * 0.08f), string.Empty, this.SoundOff))
 		{
 			PlayerPrefs.SetString("Sound", "On");
 			PlayerPrefs.Save();
 			AudioListener.volume = 1f;
 		}
-		if (PlayerPrefs.GetString("Sound") == "On" && GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.7f, (float)Screen.width * 0.08f, (float)Screen.width * 0.08f), string.Empty, this.SoundOn))
+		if (PlayerPrefs.GetString("Sound") == "On" && GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.7f, Screen.width * 0.08f, Screen.width * 0.08f), string.Empty, this.SoundOn))
 		{
 			PlayerPrefs.SetString("Sound", "Off");
 			PlayerPrefs.Save();
@@ -203,20 +201,20 @@ public class MainMenuNew : MonoBehaviour
 	public int GetHeight(float value)
 	{
 		float num = value * 100f / 480f;
-		return UnityBuiltins.parseInt((float)((float)Screen.height * num / (float)100));
+		return (int)(Screen.height * num / 100);
 	}
 
 	public int GetWidth(float value)
 	{
 		float num = value * 100f / 800f;
-		return UnityBuiltins.parseInt((float)((float)Screen.width * num / (float)100));
+		return (int)(Screen.width * num / 100);
 	}
 
 	public IEnumerator showLoading()
 	{
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 		Handheld.StartActivityIndicator();
-		yield return new WaitForSeconds((float)7);
+		yield return new WaitForSeconds(7);
 		Handheld.StopActivityIndicator();
 		yield break;
 	}

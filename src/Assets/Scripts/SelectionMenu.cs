@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 using System.Collections;
 
 [Serializable]
@@ -56,8 +55,8 @@ public class SelectionMenu : MonoBehaviour
 
 	public void OnGUI()
 	{
-		GUI.Label(new Rect((float)Screen.width * 0.83f, (float)Screen.height * 0.02f, (float)Screen.width * 0.15f, (float)Screen.height * 0.08f), string.Empty + PlayerPrefs.GetInt("TOTALCOINS"), this.TimeStyle);
-		if (GUI.Button(new Rect((float)Screen.width * 0.03f, (float)Screen.height * 0.8f, (float)Screen.width * 0.2f, (float)((float)Screen.width * 0.2f * 0.25f)), string.Empty, this.Back))
+		GUI.Label(new Rect(Screen.width * 0.83f, Screen.height * 0.02f, Screen.width * 0.15f, Screen.height * 0.08f), string.Empty + PlayerPrefs.GetInt("TOTALCOINS"), this.TimeStyle);
+		if (GUI.Button(new Rect(Screen.width * 0.03f, Screen.height * 0.8f, Screen.width * 0.2f, Screen.width * 0.2f * 0.25f), string.Empty, this.Back))
 		{
 			Application.LoadLevel("MainMenu");
 		}
@@ -65,7 +64,7 @@ public class SelectionMenu : MonoBehaviour
 		{
 			if (SelectionMenu.count == 1)
 			{
-				if (GUI.Button(new Rect((float)Screen.width * 0.78f, (float)Screen.height * 0.15f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.Lock1) && SelectionMenu.count == 1 && PlayerPrefs.GetInt("TOTALCOINS") >= 60)
+				if (GUI.Button(new Rect(Screen.width * 0.78f, Screen.height * 0.15f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.Lock1) && SelectionMenu.count == 1 && PlayerPrefs.GetInt("TOTALCOINS") >= 60)
 				{
 					PlayerPrefs.SetInt("TOTALCOINS", PlayerPrefs.GetInt("TOTALCOINS") - 60);
 					if (PlayerPrefs.GetInt("HighestCar") <= 1)
@@ -77,7 +76,7 @@ public class SelectionMenu : MonoBehaviour
 			}
 			if (SelectionMenu.count == 2)
 			{
-				if (GUI.Button(new Rect((float)Screen.width * 0.78f, (float)Screen.height * 0.15f, (float)Screen.width * 0.2f, (float)Screen.height * 0.1f), string.Empty, this.Lock2) && SelectionMenu.count == 2 && PlayerPrefs.GetInt("TOTALCOINS") >= 120)
+				if (GUI.Button(new Rect(Screen.width * 0.78f, Screen.height * 0.15f, Screen.width * 0.2f, Screen.height * 0.1f), string.Empty, this.Lock2) && SelectionMenu.count == 2 && PlayerPrefs.GetInt("TOTALCOINS") >= 120)
 				{
 					PlayerPrefs.SetInt("TOTALCOINS", PlayerPrefs.GetInt("TOTALCOINS") - 120);
 					if (PlayerPrefs.GetInt("HighestCar") <= 2)
@@ -90,23 +89,23 @@ public class SelectionMenu : MonoBehaviour
 		}
 		if (SelectionMenu.count == 0)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.69f, (float)Screen.width * 0.3f, (float)((float)Screen.width * 0.4f * 0.36f)), this.TruckDetail1);
+			GUI.DrawTexture(new Rect(Screen.width * 0.35f, Screen.height * 0.69f, Screen.width * 0.3f, Screen.width * 0.4f * 0.36f), this.TruckDetail1);
 		}
 		else
 		{
 			if (SelectionMenu.count == 1)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.69f, (float)Screen.width * 0.3f, (float)((float)Screen.width * 0.4f * 0.36f)), this.TruckDetail2);
+				GUI.DrawTexture(new Rect(Screen.width * 0.35f, Screen.height * 0.69f, Screen.width * 0.3f, Screen.width * 0.4f * 0.36f), this.TruckDetail2);
 			}
 			else
 			{
 				if (SelectionMenu.count == 2)
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.69f, (float)Screen.width * 0.3f, (float)((float)Screen.width * 0.4f * 0.36f)), this.TruckDetail3);
+					GUI.DrawTexture(new Rect(Screen.width * 0.35f, Screen.height * 0.69f, Screen.width * 0.3f, Screen.width * 0.4f * 0.36f), this.TruckDetail3);
 				}
 			}
 		}
-		if (SelectionMenu.count != 0 && GUI.Button(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), string.Empty, this.LeftButton))
+		if (SelectionMenu.count != 0 && GUI.Button(new Rect(Screen.width * 0.02f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.width * 0.1f), string.Empty, this.LeftButton))
 		{
 			if (SelectionMenu.count > 0)
 			{
@@ -120,7 +119,7 @@ public class SelectionMenu : MonoBehaviour
 				}
 			}
 		}
-		if (SelectionMenu.count != this.Arr.Length - 1 && GUI.Button(new Rect((float)Screen.width * 0.88f, (float)Screen.height * 0.4f, (float)Screen.width * 0.1f, (float)Screen.width * 0.1f), string.Empty, this.RightButton))
+		if (SelectionMenu.count != this.Arr.Length - 1 && GUI.Button(new Rect(Screen.width * 0.88f, Screen.height * 0.4f, Screen.width * 0.1f, Screen.width * 0.1f), string.Empty, this.RightButton))
 		{
 			if (SelectionMenu.count < 3)
 			{
@@ -134,7 +133,7 @@ public class SelectionMenu : MonoBehaviour
 				}
 			}
 		}
-		if (SelectionMenu.count + 1 <= this.highest_level_achieved && GUI.Button(new Rect((float)Screen.width * 0.78f, (float)Screen.height * 0.8f, (float)Screen.width * 0.2f, (float)((float)Screen.width * 0.2f * 0.25f)), string.Empty, this.playStyle))
+		if (SelectionMenu.count + 1 <= this.highest_level_achieved && GUI.Button(new Rect(Screen.width * 0.78f, Screen.height * 0.8f, Screen.width * 0.2f, Screen.width * 0.2f * 0.25f), string.Empty, this.playStyle))
 		{
 			PlayerPrefs.SetString("PlayerCar", this.Arr[SelectionMenu.count].name);
 			this.StartCoroutine(this.showLoading());
@@ -146,7 +145,7 @@ public class SelectionMenu : MonoBehaviour
 	{
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 		Handheld.StartActivityIndicator();
-		yield return new WaitForSeconds((float)7);
+		yield return new WaitForSeconds(7);
 		Handheld.StopActivityIndicator();
 		yield break;
 	}

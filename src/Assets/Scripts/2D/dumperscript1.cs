@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class dumperscript1 : MonoBehaviour
@@ -134,11 +132,11 @@ public class dumperscript1 : MonoBehaviour
 
 	private bool ScoreUpdate;
 
-	public float EngineTorque = (float) 50;
+	public float EngineTorque = 50f;
 
-	public float MaxEngineRPM = (float) 300;
+	public float MaxEngineRPM = 300f;
 
-	public float MinEngineRPM = (float) 100;
+	public float MinEngineRPM = 100f;
 
 	[NonSerialized]
 	public static float simplevaue;
@@ -179,7 +177,7 @@ public class dumperscript1 : MonoBehaviour
 
 	private int timer;
 
-	public double timeDuration = (double) 160;
+	public double timeDuration = 160;
 
 	public ConfigurableJoint myJoint;
 
@@ -195,16 +193,16 @@ public class dumperscript1 : MonoBehaviour
 	{
 		AdsManager.HideBanner();
 		if (PlayerPrefs.GetString("Sound") == "On")
-			AudioListener.volume = (float) 1;
+			AudioListener.volume = 1;
 		else if (PlayerPrefs.GetString("Sound") == "Off")
-			AudioListener.volume = (float) 0;
+			AudioListener.volume = 0;
 		
 		isCrashed = false;
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1;
 		w = Screen.width;
 		h = Screen.height;
 		TrailerParked = false;
-		((Transform) ((Component) this).transform).rigidbody.centerOfMass = new Vector3((float) 0, - 0.5f, (float) 0);
+		rigidbody.centerOfMass = new Vector3(0, -0.5f, 0);
 		Haronsound = Resources.Load("Car Horn") as AudioClip;
 		ForwardButtonNormalText = (Texture) Resources.Load("accelerator");
 		ForwardButtonActiveText = (Texture) Resources.Load("accelerator");
@@ -236,30 +234,30 @@ public class dumperscript1 : MonoBehaviour
 		ResumeButtonStyle.normal.background = (Texture2D)Resources.Load("resume-btn-off");
 		ResumeButtonStyle.hover.background = (Texture2D)Resources.Load("resume-btn-on");
 		ResumeButtonStyle.active.background = (Texture2D)Resources.Load("resume-btn-on");
-		btnForwardRect = new Rect((float) GetWidth((float) 730), (float) GetHeight((float) 305), (float) GetWidth((float) 60), (float) GetHeight((float) 120));
-		btnForwardRect1 = new Rect((float) GetWidth((float) 730), (float) GetHeight((float) 305), (float) GetWidth((float) 60), (float) GetHeight((float) 110));
-		btnBrakeRect = new Rect((float) GetWidth((float) 600), (float) GetHeight((float) 365), (float) GetWidth((float) 120), (float) GetHeight((float) 59));
-		btnBrakeRect1 = new Rect((float) GetWidth((float) 600), (float) GetHeight((float) 365), (float) GetWidth((float) 120), (float) GetHeight((float) 49));
-		btnBackwardRect = new Rect((float) GetWidth((float) 180), (float) GetHeight((float) 185), (float) GetWidth((float) 100), (float) GetHeight((float) 69));
-		tglbtnParkingRect = new Rect((float) GetWidth((float) 670), (float) GetHeight((float) 120), (float) GetWidth((float) 100), (float) GetHeight((float) 80));
-		GroupRect = new Rect((float) 0, (float) 0, (float) GetWidth((float) 800), (float) GetHeight((float) 480));
-		DialogBoxRect = new Rect((float) (Screen.width / 2 - 380), (float) (Screen.height / 2 - 250), (float) 300, (float) 300);
-		CameraRect = new Rect((float) GetWidth((float) 730), (float) GetHeight((float) 10), (float) GetWidth((float) 60), (float) GetHeight((float) 59));
-		pauseRect = new Rect((float) GetWidth((float) 730), (float) GetHeight((float) 8), (float) GetWidth((float) 60), (float) GetHeight((float) 59));
-		HaronRect = new Rect((float) GetWidth((float) 30), (float) GetHeight((float) 120), (float) GetWidth((float) 60), (float) GetHeight((float) 60));
+		btnForwardRect = new Rect(GetWidth(730), GetHeight(305), GetWidth(60), GetHeight(120));
+		btnForwardRect1 = new Rect(GetWidth(730), GetHeight(305), GetWidth(60), GetHeight(110));
+		btnBrakeRect = new Rect(GetWidth(600), GetHeight(365), GetWidth(120), GetHeight(59));
+		btnBrakeRect1 = new Rect(GetWidth(600), GetHeight(365), GetWidth(120), GetHeight(49));
+		btnBackwardRect = new Rect(GetWidth(180), GetHeight(185), GetWidth(100), GetHeight(69));
+		tglbtnParkingRect = new Rect(GetWidth(670), GetHeight(120), GetWidth(100), GetHeight(80));
+		GroupRect = new Rect(0, 0, GetWidth(800), GetHeight(480));
+		DialogBoxRect = new Rect(Screen.width / 2 - 380, Screen.height / 2 - 250, 300, 300);
+		CameraRect = new Rect(GetWidth(730), GetHeight(10), GetWidth(60), GetHeight(59));
+		pauseRect = new Rect(GetWidth(730), GetHeight(8), GetWidth(60), GetHeight(59));
+		HaronRect = new Rect(GetWidth(30), GetHeight(120), GetWidth(60), GetHeight(60));
 		CameraViewChanged = false;
 		labels.normal.textColor = Color.yellow;
-		labels.fontSize = GetWidth((float) 36);
+		labels.fontSize = GetWidth(36);
 		labels.font = (Font) Resources.Load("Courier");
-		myJoint = (ConfigurableJoint) ((Component) this).GetComponent("ConfigurableJoint");
-		((Component) this).audio.PlayOneShot(enginstartsound);
-		((Component) this).audio.clip = Idlesound;
-		((Component) this).audio.PlayDelayed((float) 2);
+		myJoint = (ConfigurableJoint) GetComponent("ConfigurableJoint");
+		audio.PlayOneShot(enginstartsound);
+		audio.clip = Idlesound;
+		audio.PlayDelayed(2);
 	}
 
 	public virtual void Update ()
 	{
-		if ((float) Controller.woodfall <= (float) 5)
+		if (Controller.woodfall <= 5)
 			isCrashed = true;
 		
 		GameObject parkingar = GameObject.Find("parkingarea");
@@ -272,25 +270,23 @@ public class dumperscript1 : MonoBehaviour
 		
 		if (Input.GetKey("space"))
 		{
-			int brakingPower;
-			brakingPower = (int) 30;
-			((WheelCollider) this.FrontLeftWheel).brakeTorque = (float) brakingPower;
-			((WheelCollider) this.FrontRightWheel).brakeTorque = (float) brakingPower;
+			FrontLeftWheel.brakeTorque = 30;
+			FrontRightWheel.brakeTorque = 30;
 		}
 		else
 		{
-			((WheelCollider) this.FrontLeftWheel).brakeTorque = (float) 0;
-			((WheelCollider) this.FrontRightWheel).brakeTorque = (float) 0;
+			FrontLeftWheel.brakeTorque = 0;
+			FrontRightWheel.brakeTorque = 0;
 		}
 		
-		if (((bool) Input.GetKeyDown(KeyCode.Escape)) && !((bool) isPaused))
+		if (Input.GetKeyDown(KeyCode.Escape) && !isPaused)
 		{
 			if (gmstate == gamestate1.play)
 			{
 				isPaused = true;
-				((Component) this).audio.Pause();
-				timer = (int) startTime;
-				((Transform) ((Component) this).transform).rigidbody.Sleep();
+				audio.Pause();
+				timer = startTime;
+				transform.rigidbody.Sleep();
 			
 				AdsManager.ShowAdmobInterstitial();
 		
@@ -300,111 +296,69 @@ public class dumperscript1 : MonoBehaviour
 			             
 		}
 		
-		((Component) this).rigidbody.drag = (float) ((Component) this).rigidbody.velocity.magnitude / 250;
-		EngineRPM = (((WheelCollider) this.FrontLeftWheel).rpm + ((WheelCollider) this.FrontRightWheel).rpm) / 2 * ((float) this.GearRatio[this.CurrentGear]);
+		rigidbody.drag = rigidbody.velocity.magnitude / 250;
+		EngineRPM = (FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2 * GearRatio[CurrentGear];
 		ShiftGears();
-		((Component) this).audio.pitch = (float) Mathf.Abs(((float) this.EngineRPM) / ((float) this.MaxEngineRPM)) + (float) 1;
-		if (((double) ((Component) this).audio.pitch) > ((double) 2))
-			((Component) this).audio.pitch = (float) 2;
+		audio.pitch = Mathf.Abs(EngineRPM / MaxEngineRPM) + 1;
+		if (audio.pitch > 2)
+			audio.pitch = 2;
 		
-		if (((Transform) truckengin.transform).position.x > ((Transform) parkingar.transform).position.x + 0.8f)
+		if (truckengin.transform.position.x > parkingar.transform.position.x + 0.8f)
 			;
-		else if (((Transform) truckengin.transform).position.x < ((Transform) parkingar.transform).position.x - 0.8f)
+		else if (truckengin.transform.position.x < parkingar.transform.position.x - 0.8f)
 			;
-		else if (((Transform) truckengin.transform).position.z > ((Transform) parkingar.transform).position.z + 0.8f)
+		else if (truckengin.transform.position.z > parkingar.transform.position.z + 0.8f)
 			;
-		else if (((Transform) truckengin.transform).position.z < ((Transform) parkingar.transform).position.z - 0.8f)
+		else if (truckengin.transform.position.z < parkingar.transform.position.z - 0.8f)
 			;
 		else levelCompleted = true;
 		if (Controller.start)
 		{
-			((WheelCollider) this.FrontLeftWheel).motorTorque = -((float) EngineTorque) / ((float) this.GearRatio[this.CurrentGear]) * ((float) simplevaue);
-			((WheelCollider) this.FrontRightWheel).motorTorque = -((float) EngineTorque) / ((float) this.GearRatio[this.CurrentGear]) * ((float) simplevaue);
+			FrontLeftWheel.motorTorque = -EngineTorque / GearRatio[CurrentGear] * simplevaue;
+			FrontRightWheel.motorTorque = -EngineTorque / GearRatio[CurrentGear] * simplevaue;
 			if (PlayerPrefs.GetString("TurnControl") == "steering")
 			{
-				((MonoBehaviour) (dumpertuchsteering1)  ((Component) this).GetComponent(typeof(dumpertuchsteering1))).enabled = true;
-				((WheelCollider) this.FrontLeftWheel).steerAngle = (float) (10 * ((float) xAxis));
-				((WheelCollider) this.FrontRightWheel).steerAngle = (float) (10 * ((float) xAxis));
+				GetComponent<dumpertuchsteering1>().enabled = true;
+				FrontLeftWheel.steerAngle = 10 * xAxis;
+				FrontRightWheel.steerAngle = 10 * xAxis;
 			}
 			
 			if (PlayerPrefs.GetString("TurnControl") == "accelometer")
 			{
-				((MonoBehaviour) (dumpertuchsteering1)  ((Component) this).GetComponent(typeof(dumpertuchsteering1))).enabled = false;
-				((WheelCollider) this.FrontLeftWheel).steerAngle = (float) (15 * Input.acceleration.x);
-				((WheelCollider) this.FrontRightWheel).steerAngle = (float) (15 * Input.acceleration.x);
+				GetComponent<dumpertuchsteering1>().enabled = false;
+				FrontLeftWheel.steerAngle = 15 * Input.acceleration.x;
+				FrontRightWheel.steerAngle = 15 * Input.acceleration.x;
 			}
 			
-			((WheelCollider) this.FrontLeftWheel).brakeTorque += (float) brakevaue;
-			((WheelCollider) this.FrontRightWheel).brakeTorque += (float) brakevaue;
+			FrontLeftWheel.brakeTorque += brakevaue;
+			FrontRightWheel.brakeTorque += brakevaue;
 		}
 		
-		int i = Input.touchCount;
-		dumperTouchTracker1 tracker;
-		IEnumerator tempEnum_0 = UnityRuntimeServices.GetEnumerator(trackers);
-		while (tempEnum_0.MoveNext())
-		{
-			object tempItem_0 = tempEnum_0.Current;
-			if (!(tempItem_0 is dumperTouchTracker1))
-				tempItem_0 = RuntimeServices.Coerce(tempItem_0, typeof(dumperTouchTracker1));
-			tracker = (dumperTouchTracker1) tempItem_0;
+		foreach (dumperTouchTracker1 tracker in trackers)
 			tracker.Clean();
-			UnityRuntimeServices.Update(tempEnum_0, tracker);
+		
+		foreach (Touch touch in Input.touches)
+		{
+			dumperTouchTracker1 tracker = (dumperTouchTracker1) trackerLookup[touch.fingerId];
+			if (tracker != null)
+				tracker.Update(touch);
+			else tracker = BeginTracking(touch);
 		}
 		
-		int tempIndex_0 = 0;
-		Touch[] tempArray_0 = Input.touches;
-		int tempLength_0;
-		for (tempLength_0 = ((Array) tempArray_0).Length; tempIndex_0 < tempLength_0; tempIndex_0++)
-		{
-			Touch touch = tempArray_0[tempIndex_0];
-			object tempItem_1 = trackerLookup[touch.fingerId];
-			if (!(tempItem_1 is dumperTouchTracker1))
-				tempItem_1 = RuntimeServices.Coerce(tempItem_1, typeof(dumperTouchTracker1));
-			dumperTouchTracker1 tracker_1 = (dumperTouchTracker1) tempItem_1;
-			if (tracker_1 != null)
-				tracker_1.Update(touch);
-			else tracker_1 = BeginTracking(touch);
-		}
+		ArrayList removeList = new ArrayList();
+		foreach (dumperTouchTracker1 tracker in trackers)
+			if (!tracker.isDirty)
+				removeList.Add(tracker);
 		
-		ArrayList removeList;
-		removeList = new ArrayList();
-		IEnumerator tempEnum_1 = UnityRuntimeServices.GetEnumerator(trackers);
-		while (tempEnum_1.MoveNext())
-		{
-			object tempItem_2 = tempEnum_1.Current;
-			if (!(tempItem_2 is dumperTouchTracker1))
-				tempItem_2 = RuntimeServices.Coerce(tempItem_2, typeof(dumperTouchTracker1));
-			dumperTouchTracker1 tracker_2 = (dumperTouchTracker1) tempItem_2;
-			if (!tracker_2.isDirty)
-			{
-				removeList.Add(tracker_2);
-				UnityRuntimeServices.Update(tempEnum_1, tracker_2);
-			}
-		}
-		
-		IEnumerator tempEnum_2 = UnityRuntimeServices.GetEnumerator(removeList);
-		while (tempEnum_2.MoveNext())
-		{
-			object tempItem_3 = tempEnum_2.Current;
-			if (!(tempItem_3 is dumperTouchTracker1))
-				tempItem_3 = RuntimeServices.Coerce(tempItem_3, typeof(dumperTouchTracker1));
-			dumperTouchTracker1 tracker_3 = (dumperTouchTracker1) tempItem_3;
-			EndTracking(tracker_3);
-			UnityRuntimeServices.Update(tempEnum_2, tracker_3);
-		}
+		foreach (dumperTouchTracker1 tracker in removeList)
+			EndTracking(tracker);
 	}
 
 	public virtual void OnCollisionEnter (Collision collision)
 	{
-		int tempIndex_0 = 0;
-		ContactPoint[] tempArray_0 = collision.contacts;
-		int tempLength_0;
-		for (tempLength_0 = ((Array) tempArray_0).Length; tempIndex_0 < tempLength_0; tempIndex_0++)
-		{
-			ContactPoint contact = tempArray_0[tempIndex_0];
-			if (((Component) contact.otherCollider).tag.Equals("trafic"))
+		foreach (ContactPoint contact in collision.contacts)
+			if (contact.otherCollider.tag.Equals("trafic"))
 				isCrashed = true;
-		}
 	}
 
 	public virtual dumperTouchTracker1 BeginTracking (Touch touch)
@@ -436,25 +390,25 @@ public class dumperscript1 : MonoBehaviour
 		if (gmstate == gamestate1.play)
 		{
 			playstate();
-			Time.timeScale = (float) 1;
-			((MonoBehaviour) (dumpertuchsteering1)  ((Component) this).GetComponent(typeof(dumpertuchsteering1))).enabled = true;
+			Time.timeScale = 1;
+			GetComponent<dumpertuchsteering1>().enabled = true;
 		}
 		
-		if (((bool) levelCompleted) && (!((bool) isCrashed)) && (!((bool) isPaused)))
+		if (levelCompleted && !isCrashed && !isPaused)
 		{
-			Time.timeScale = (float) 0;
-			((Transform) ((Component) this).transform).rigidbody.Sleep();
+			Time.timeScale = 0;
+			transform.rigidbody.Sleep();
 			score = (int) (timeDuration - startTime);
-			if (Application.loadedLevel < 9 && !((bool) ScoreUpdate))
+			if (Application.loadedLevel < 9 && !ScoreUpdate)
 			{
-				PlayerPrefs.SetInt((string) Application.loadedLevelName, (int) score);
-				PlayerPrefs.SetInt((string) (RuntimeServices.op_Addition("LockedLevel", Application.loadedLevel + 1)), Application.loadedLevel + 1);
+				PlayerPrefs.SetInt(Application.loadedLevelName, score);
+				PlayerPrefs.SetInt("LockedLevel" + (Application.loadedLevel + 1), Application.loadedLevel + 1);
 				PlayerPrefs.SetInt("TOTALCOINS", PlayerPrefs.GetInt("TOTALCOINS") + Controller.woodfall);
 				PlayerPrefs.Save();
 				ScoreUpdate = true;
 			}
 			
-			((MonoBehaviour) (dumpertuchsteering1)  ((Component) this).GetComponent(typeof(dumpertuchsteering1))).enabled = false;
+			GetComponent<dumpertuchsteering1>().enabled = false;
 			gmstate = gamestate1.nonplay;
 			if (isDeathAds)
 			{
@@ -465,13 +419,13 @@ public class dumperscript1 : MonoBehaviour
 			}
 			
 			ShowDialog(Dialogs1.Success);
-			((Component) this).audio.Pause();
+			audio.Pause();
 		}
-		else if (((bool) isCrashed) && ((!((bool) isPaused)) && (!((bool) levelCompleted))))
+		else if (isCrashed && !isPaused && !levelCompleted)
 		{
-			((Transform) ((Component) this).transform).rigidbody.Sleep();
-			Time.timeScale = (float) 0;
-			((MonoBehaviour) (dumpertuchsteering1)  ((Component) this).GetComponent(typeof(dumpertuchsteering1))).enabled = false;
+			transform.rigidbody.Sleep();
+			Time.timeScale = 0;
+			GetComponent<dumpertuchsteering1>().enabled = false;
 			if (isDeathAds)
 			{
 				
@@ -486,23 +440,23 @@ public class dumperscript1 : MonoBehaviour
 		
 		startTime = (int) (Time.timeSinceLevelLoad - 6);
 		if (Controller.start)
-			if (!(startTime >= timeDuration))
+			if (startTime < timeDuration)
 			{
-				labels.fontSize = TimerFormat.getFontSize((int) 22);
+				labels.fontSize = TimerFormat.getFontSize(22);
 				labels.font = (Font) Resources.Load("Courier");
-				if (!((bool) isCrashed) && !((bool) isPaused) && !((bool) levelCompleted))
+				if (!isCrashed && !isPaused && !levelCompleted)
 				{
-					GUI.Box(new Rect((float) (0.06f * w), (float) (0.04f * h), (float) 200, (float) 40), RuntimeServices.op_Addition(String.Empty, TimerFormat.FormatTime(Etimer)), labels);
-					GUI.Box(new Rect((float) (0.06f * w), (float) (0.14f * h), (float) 200, (float) 40), RuntimeServices.op_Addition(String.Empty, Controller.woodfall), labels);
+					GUI.Box(new Rect(0.06f * w, 0.04f * h, 200, 40), "" + TimerFormat.FormatTime(Etimer), labels);
+					GUI.Box(new Rect(0.06f * w, 0.14f * h, 200, 40), "" + Controller.woodfall, labels);
 				}
 			}
 			else timeOver = true;
 		
-		if (((bool) timeOver) && (!((bool) isCrashed)))
+		if (timeOver && !isCrashed)
 		{
-			((Transform) ((Component) this).transform).rigidbody.Sleep();
-			Time.timeScale = (float) 0;
-			((MonoBehaviour) (dumpertuchsteering1)  ((Component) this).GetComponent(typeof(dumpertuchsteering1))).enabled = false;
+			transform.rigidbody.Sleep();
+			Time.timeScale = 0;
+			GetComponent<dumpertuchsteering1>().enabled = false;
 			gmstate = gamestate1.nonplay;
 			if (isDeathAds)
 			{
@@ -513,19 +467,19 @@ public class dumperscript1 : MonoBehaviour
 			}
 			
 			ShowDialog(Dialogs1.TimeOver);
-			((Component) this).audio.Pause();
+			audio.Pause();
 		}
 		
-		if (((bool) isPaused) && (!((bool) timeOver)) && (!((bool) isCrashed)))
+		if (isPaused && !timeOver && !isCrashed)
 		{
-			((Transform) ((Component) this).transform).rigidbody.Sleep();
-			Time.timeScale = (float) 0;
-			((MonoBehaviour) (dumpertuchsteering1)  ((Component) this).GetComponent(typeof(dumpertuchsteering1))).enabled = false;
+			transform.rigidbody.Sleep();
+			Time.timeScale = 0;
+			GetComponent<dumpertuchsteering1>().enabled = false;
 			gmstate = gamestate1.nonplay;
 			ShowDialog(Dialogs1.Paused);
 			if (ispauseads)
 			{
-				((Component) this).audio.Pause();
+				audio.Pause();
 				ispauseads = false;
 			}
 		}
@@ -533,94 +487,94 @@ public class dumperscript1 : MonoBehaviour
 
 	public virtual void playstate ()
 	{
-		if (!((Component) this).audio.isPlaying)
-			((Component) this).audio.Play();
+		if (!audio.isPlaying)
+			audio.Play();
 		
-		if (((bool) ForwardButtonPressed))
-			GUI.DrawTexture((Rect) btnForwardRect1, (Texture) ForwardButtonActiveText);
-		else GUI.DrawTexture((Rect) btnForwardRect, (Texture) ForwardButtonNormalText);
-		if (((bool) isParkingGear))
-			GUI.DrawTexture((Rect) tglbtnParkingRect, (Texture) ParkingToggleBtn);
-		else GUI.DrawTexture((Rect) tglbtnParkingRect, (Texture) ReverseToggleBtn);
-		if (((bool) BrakeButtonPressed))
-			GUI.DrawTexture((Rect) btnBrakeRect1, (Texture) BrakeButtonActiveText);
-		else GUI.DrawTexture((Rect) btnBrakeRect, (Texture) BrakeButtonNormalText);
-		GUI.Label((Rect) new Rect((float) (Screen.width * 0.02f), (float) (Screen.height * 0.02f), (float) (Screen.width * 0.13f), (float) (Screen.height * 0.1f)), (Texture) TimerBackground);
-		GUI.Label((Rect) new Rect((float) (Screen.width * 0.02f), (float) (Screen.height * 0.12f), (float) (Screen.width * 0.13f), (float) (Screen.height * 0.1f)), (Texture) CoinBG);
+		if (ForwardButtonPressed)
+			GUI.DrawTexture(btnForwardRect1, ForwardButtonActiveText);
+		else GUI.DrawTexture(btnForwardRect, ForwardButtonNormalText);
+		if (isParkingGear)
+			GUI.DrawTexture(tglbtnParkingRect, ParkingToggleBtn);
+		else GUI.DrawTexture(tglbtnParkingRect, ReverseToggleBtn);
+		if (BrakeButtonPressed)
+			GUI.DrawTexture(btnBrakeRect1, BrakeButtonActiveText);
+		else GUI.DrawTexture(btnBrakeRect, BrakeButtonNormalText);
+		GUI.Label(new Rect(Screen.width * 0.02f, Screen.height * 0.02f, Screen.width * 0.13f, Screen.height * 0.1f), TimerBackground);
+		GUI.Label(new Rect(Screen.width * 0.02f, Screen.height * 0.12f, Screen.width * 0.13f, Screen.height * 0.1f), CoinBG);
 		
-		if (GUI.Button((Rect) pauseRect, String.Empty, (GUIStyle) PausedButtonStyle))
+		if (GUI.Button(pauseRect, String.Empty, PausedButtonStyle))
 		{
 			isPaused = true;
-			((Component) this).audio.Pause();
-			timer = (int) startTime;
-			((Transform) ((Component) this).transform).rigidbody.Sleep();
+			audio.Pause();
+			timer = startTime;
+			transform.rigidbody.Sleep();
 		}
 		
-		if (GUI.Button((Rect) HaronRect, String.Empty, (GUIStyle) HaronButtonStyle))
-			((Component) this).audio.PlayOneShot(Haronsound);
+		if (GUI.Button(HaronRect, String.Empty, HaronButtonStyle))
+			audio.PlayOneShot(Haronsound);
 		
-		GUI.skin = (GUISkin) mainskin;
+		GUI.skin = mainskin;
 	}
 
 	public virtual void ShowDialog (Dialogs1 dialog)
 	{
 		if (dialog == Dialogs1.Success)
 		{
-			GUI.BeginGroup((Rect) GroupRect);
-			GUI.DrawTexture((Rect) new Rect((float) GetWidth((float) 0), (float) GetHeight((float) 0), (float) GetWidth((float) 800), (float) GetHeight((float) 480)), (Texture) TitleTexture);
-			if (GUI.Button((Rect) new Rect((float) GetWidth((float) 550), (float) GetHeight((float) 230), (float) GetWidth((float) 167), (float) GetHeight((float) 73)), String.Empty, (GUIStyle) LevelsButtonStyle))
+			GUI.BeginGroup(GroupRect);
+			GUI.DrawTexture(new Rect(GetWidth(0), GetHeight(0), GetWidth(800), GetHeight(480)), TitleTexture);
+			if (GUI.Button(new Rect(GetWidth(550), GetHeight(230), GetWidth(167), GetHeight(73)), String.Empty, LevelsButtonStyle))
 				Application.LoadLevel("MainMenu");
 			
-			if (GUI.Button((Rect) new Rect((float) GetWidth((float) 325), (float) GetHeight((float) 230), (float) GetWidth((float) 167), (float) GetHeight((float) 73)), String.Empty, (GUIStyle) RestartButtonStyle))
-				Application.LoadLevel((string) Application.loadedLevelName);
+			if (GUI.Button(new Rect(GetWidth(325), GetHeight(230), GetWidth(167), GetHeight(73)), String.Empty, RestartButtonStyle))
+				Application.LoadLevel(Application.loadedLevelName);
 			
-			if (GUI.Button((Rect) new Rect((float) GetWidth((float) 100), (float) GetHeight((float) 230), (float) GetWidth((float) 167), (float) GetHeight((float) 73)), String.Empty, (GUIStyle) NextButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(100), GetHeight(230), GetWidth(167), GetHeight(73)), String.Empty, NextButtonStyle))
 				Application.LoadLevel(Application.loadedLevel + 1);
 			
 			GUI.EndGroup();
 		}
 		else if (dialog == Dialogs1.Crashed)
 		{
-			GUI.BeginGroup((Rect) GroupRect);
-			GUI.DrawTexture((Rect) new Rect((float) GetWidth((float) 0), (float) GetHeight((float) 0), (float) GetWidth((float) 800), (float) GetHeight((float) 480)), (Texture) levelfailedtxture);
-			if (GUI.Button((Rect) new Rect((float) GetWidth((float) 150), (float) GetHeight((float) 230), (float) GetWidth((float) 167), (float) GetHeight((float) 73)), String.Empty, (GUIStyle) RestartButtonStyle))
+			GUI.BeginGroup(GroupRect);
+			GUI.DrawTexture(new Rect(GetWidth(0), GetHeight(0), GetWidth(800), GetHeight(480)), levelfailedtxture);
+			if (GUI.Button(new Rect(GetWidth(150), GetHeight(230), GetWidth(167), GetHeight(73)), String.Empty, RestartButtonStyle))
 			{
-				Application.LoadLevel((string) Application.loadedLevelName);
+				Application.LoadLevel(Application.loadedLevelName);
 				isCrashed = false;
 			}
 			
-			if (GUI.Button((Rect) new Rect((float) GetWidth((float) 450), (float) GetHeight((float) 230), (float) GetWidth((float) 167), (float) GetHeight((float) 73)), String.Empty, (GUIStyle) LevelsButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(450), GetHeight(230), GetWidth(167), GetHeight(73)), String.Empty, LevelsButtonStyle))
 				Application.LoadLevel("MainMenu");
 			
 			GUI.EndGroup();
 		}
 		else if (dialog == Dialogs1.TimeOver)
 		{
-			GUI.BeginGroup((Rect) GroupRect);
-			GUI.DrawTexture((Rect) new Rect((float) GetWidth((float) 0), (float) GetHeight((float) 0), (float) GetWidth((float) 800), (float) GetHeight((float) 480)), (Texture) levelfailedtxture);
-			if (GUI.Button((Rect) new Rect((float) GetWidth((float) 150), (float) GetHeight((float) 230), (float) GetWidth((float) 167), (float) GetHeight((float) 73)), String.Empty, (GUIStyle) RestartButtonStyle))
-				Application.LoadLevel((string) Application.loadedLevelName);
+			GUI.BeginGroup(GroupRect);
+			GUI.DrawTexture(new Rect(GetWidth(0), GetHeight(0), GetWidth(800), GetHeight(480)), levelfailedtxture);
+			if (GUI.Button(new Rect(GetWidth(150), GetHeight(230), GetWidth(167), GetHeight(73)), String.Empty, RestartButtonStyle))
+				Application.LoadLevel(Application.loadedLevelName);
 			
-			if (GUI.Button((Rect) new Rect((float) GetWidth((float) 450), (float) GetHeight((float) 230), (float) GetWidth((float) 167), (float) GetHeight((float) 73)), String.Empty, (GUIStyle) LevelsButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(450), GetHeight(230), GetWidth(167), GetHeight(73)), String.Empty, LevelsButtonStyle))
 				Application.LoadLevel("MainMenu");
 			
 			GUI.EndGroup();
 		}
 		else if (dialog == Dialogs1.Paused)
 		{
-			GUI.BeginGroup((Rect) GroupRect);
-			GUI.DrawTexture((Rect) new Rect((float) GetWidth((float) 0), (float) GetHeight((float) 0), (float) GetWidth((float) 800), (float) GetHeight((float) 480)), (Texture) LevelPausedTexture);
-			if (GUI.Button((Rect) new Rect((float) GetWidth((float) 100), (float) GetHeight((float) 230), (float) GetWidth((float) 167), (float) GetHeight((float) 73)), String.Empty, (GUIStyle) ResumeButtonStyle))
+			GUI.BeginGroup(GroupRect);
+			GUI.DrawTexture(new Rect(GetWidth(0), GetHeight(0), GetWidth(800), GetHeight(480)), LevelPausedTexture);
+			if (GUI.Button(new Rect(GetWidth(100), GetHeight(230), GetWidth(167), GetHeight(73)), String.Empty, ResumeButtonStyle))
 			{
 				isPaused = false;
 				gmstate = gamestate1.play;
-				timeDuration += (double) (Time.timeSinceLevelLoad - 6 - timer);
+				timeDuration += Time.timeSinceLevelLoad - 6 - timer;
 			}
 			
-			if (GUI.Button((Rect) new Rect((float) GetWidth((float) 325), (float) GetHeight((float) 230), (float) GetWidth((float) 167), (float) GetHeight((float) 73)), String.Empty, (GUIStyle) RestartButtonStyle))
-				Application.LoadLevel((string) Application.loadedLevelName);
+			if (GUI.Button(new Rect(GetWidth(325), GetHeight(230), GetWidth(167), GetHeight(73)), String.Empty, RestartButtonStyle))
+				Application.LoadLevel(Application.loadedLevelName);
 			
-			if (GUI.Button((Rect) new Rect((float) GetWidth((float) 550), (float) GetHeight((float) 230), (float) GetWidth((float) 167), (float) GetHeight((float) 73)), String.Empty, (GUIStyle) LevelsButtonStyle))
+			if (GUI.Button(new Rect(GetWidth(550), GetHeight(230), GetWidth(167), GetHeight(73)), String.Empty, LevelsButtonStyle))
 				Application.LoadLevel("MainMenu");
 			
 			GUI.EndGroup();
@@ -632,11 +586,11 @@ public class dumperscript1 : MonoBehaviour
 		int AppropriateGear;
 		if (EngineRPM >= MaxEngineRPM)
 		{
-			AppropriateGear = (int) this.CurrentGear;
-			for (int i = (int) 0; i < GearRatio.Length; i++)
-				if (!(((WheelCollider) this.FrontLeftWheel).rpm * ((float) this.GearRatio[i]) >= MaxEngineRPM))
+			AppropriateGear = CurrentGear;
+			for (int i = 0; i < GearRatio.Length; i++)
+				if (FrontLeftWheel.rpm * GearRatio[i] < MaxEngineRPM)
 				{
-					AppropriateGear = (int) i;
+					AppropriateGear = i;
 					break;
 				}
 			
@@ -645,11 +599,11 @@ public class dumperscript1 : MonoBehaviour
 		
 		if (EngineRPM <= MinEngineRPM)
 		{
-			AppropriateGear = (int) this.CurrentGear;
-			for (int j = (int) GearRatio.Length - 1; j >= 0; j--)
-				if (!(((WheelCollider) this.FrontLeftWheel).rpm * ((float) this.GearRatio[j]) <= MinEngineRPM))
+			AppropriateGear = CurrentGear;
+			for (int j = GearRatio.Length - 1; j >= 0; j--)
+				if (FrontLeftWheel.rpm * GearRatio[j] > MinEngineRPM)
 				{
-					AppropriateGear = (int) j;
+					AppropriateGear = j;
 					break;
 				}
 			
@@ -659,17 +613,13 @@ public class dumperscript1 : MonoBehaviour
 
 	public virtual int GetHeight (float value)
 	{
-		float ratio = ((float) value * 100) / 480;
-		return (int) UnityBuiltins.parseInt(Screen.height * ratio / 100);
+		float ratio = (value * 100) / 480;
+		return (int) (Screen.height * ratio / 100);
 	}
 
 	public virtual int GetWidth (float value)
 	{
-		float ratio = ((float) value * 100) / 800;
-		return (int) UnityBuiltins.parseInt(Screen.width * ratio / 100);
-	}
-
-	public virtual void Main ()
-	{
+		float ratio = (value * 100) / 800;
+		return (int) (Screen.width * ratio / 100);
 	}
 }
