@@ -21,8 +21,4 @@ public class tryecollision : MonoBehaviour {
 				PlayerCar_Script.isCrashed = true;
 		}
 	}
-	
-	
-	
-	public virtual  void  Main (){}
 }

@@ -8,10 +8,7 @@ public class TouchMove : MonoBehaviour {
 	#region Methods
 
 	public  virtual void  Update (){
-		int  i = 0;
-		Touch[]  temparray = Input.touches ;
-		for (int j = temparray.Length; i < j; i++) {
-			Touch  touch = temparray[ i ];
+		foreach (Touch  touch in Input.touches) {
 			var  ray = Camera.main.ScreenPointToRay(touch.position);
 			var  hit = new RaycastHit();
 		
@@ -24,6 +21,5 @@ public class TouchMove : MonoBehaviour {
 		}
 	}
 
-	public virtual  void  Main (){}
 	#endregion
 }

@@ -38,7 +38,6 @@ public class TouchTracker  {
 
 	
 	public virtual  void  Begin ( Touch  touch  ){
-		var  bb  = true;
 		var  screenPos  = new Vector2 ( touch.position.x ,
 			                                        Screen.height  - touch.position.y );
 
@@ -46,7 +45,7 @@ public class TouchTracker  {
 		{
 			PlayerCar_Script . ForwardButtonPressed  = true;
 			
-			if(PlayerCar_Script.isParkingGear==bb&&PlayerCar_Script . ForwardButtonPressed==true)		
+			if(PlayerCar_Script.isParkingGear&&PlayerCar_Script . ForwardButtonPressed==true)		
 				moveForward=true;
 			else if(!PlayerCar_Script.isParkingGear && PlayerCar_Script . ForwardButtonPressed  == true)
 				moveBackward =  true;
@@ -76,8 +75,6 @@ public class TouchTracker  {
 	
 	
 	public virtual  void  Update ( Touch  touch  ){
-		var  bb  = true;
-		
 		this.touch = touch;
 		
 		var  screenPos  = new Vector2 ( touch.position.x ,
@@ -91,7 +88,7 @@ public class TouchTracker  {
 		
 		if ( moveForward)
 		{
-			if(PlayerCar_Script.isParkingGear==bb)
+			if(PlayerCar_Script.isParkingGear)
 			{
 				PlayerCar_Script.simplevaue=-0.9f;
 			}
@@ -121,7 +118,6 @@ public class TouchTracker  {
 		}
 		if ( brake ==  true )
 		{
-			PlayerCar_Script . brakevaue =100;
 			PlayerCar_Script . brakevaue = 100;
 		}
 		
@@ -152,7 +148,6 @@ public class TouchTracker  {
 		{
 			brake  = false;
 			PlayerCar_Script . BrakeButtonPressed  = false;
-			PlayerCar_Script . brakevaue  = 0;
 			PlayerCar_Script . brakevaue  = 0;
 		}
 		

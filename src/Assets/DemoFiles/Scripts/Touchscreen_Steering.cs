@@ -125,5 +125,4 @@ public class Touchscreen_Steering : MonoBehaviour {
 		
 		GUI.matrix = oldMat;
 	}
-	public virtual  void  Main (){}
 }

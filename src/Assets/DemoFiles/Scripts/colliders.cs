@@ -25,7 +25,4 @@ public class colliders : MonoBehaviour {
 			}
 		}
 	}
-	
-	
-	public virtual  void  Main (){}
 }

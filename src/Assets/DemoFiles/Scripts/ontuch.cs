@@ -7,11 +7,8 @@ public class ontuch : MonoBehaviour
 	private Vector3 offSet;	
 
 	public virtual  void  Update (){
-		int  i = 0;
-		Touch[]  temparray = Input.touches ;
-		for (int j = temparray.Length; i < j; i++) 
+		foreach (Touch  touch in Input.touches)
 		{
-			Touch  touch = temparray[ i ];
 
 			var  ray = camera.ScreenPointToRay (touch.position);
 
@@ -40,8 +37,4 @@ public class ontuch : MonoBehaviour
 				@object.position = new Vector3(ray.origin.x + offSet.x, @object.position.y, ray.origin.z + offSet.z);
 		}
 	}
-
-	
-	
-	public virtual  void  Main (){}
 }

@@ -48,7 +48,4 @@ public class trailerscript : MonoBehaviour {
 	}
 	
 	public Texture2D levelfailedtxture;
-
-	
-	public virtual  void  Main (){}
 }

@@ -145,5 +145,4 @@ public class tuchsteering : MonoBehaviour {
 		
 		GUI.matrix = oldMat;
 	}
-	public virtual  void  Main (){}
 }

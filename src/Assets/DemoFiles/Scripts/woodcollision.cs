@@ -15,6 +15,4 @@ public class woodcollision : MonoBehaviour {
 			}
 		}
 	}
-	
-	public virtual  void  Main (){}
 }

@@ -15,6 +15,4 @@ public class woodcollision1 : MonoBehaviour {
 			}
 		}
 	}
-	
-	public virtual  void  Main (){}
 }
