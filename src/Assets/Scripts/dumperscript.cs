@@ -348,13 +348,13 @@ public class dumperscript : MonoBehaviour
 
             if ((PlayerPrefs.GetString("TurnControl") == "steering"))
             {
-                (((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering)))).enabled = true;
+                GetComponent<dumpertuchsteering>().enabled = true;
                 FrontLeftWheel.steerAngle = 10 * xAxis;
                 FrontRightWheel.steerAngle = 10 * xAxis;
             }
             if ((PlayerPrefs.GetString("TurnControl") == "accelometer"))
             {
-                (((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering)))).enabled = false;
+                GetComponent<dumpertuchsteering>().enabled = false;
                 FrontLeftWheel.steerAngle = 15 * Input.acceleration.x;
                 FrontRightWheel.steerAngle = 15 * Input.acceleration.x;
             }
@@ -431,7 +431,7 @@ public class dumperscript : MonoBehaviour
         {
             playstate();
             Time.timeScale = 1;
-            (((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering)))).enabled = true;
+            GetComponent<dumpertuchsteering>().enabled = true;
         }
         if (levelCompleted && !isCrashed && !isPaused)
         {
@@ -446,7 +446,7 @@ public class dumperscript : MonoBehaviour
                 PlayerPrefs.Save();
                 ScoreUpdate = true;
             }
-            (((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering)))).enabled = false;
+            GetComponent<dumpertuchsteering>().enabled = false;
             gmstate = gamestate.nonplay;
             if (isDeathAds)
             {
@@ -464,7 +464,7 @@ public class dumperscript : MonoBehaviour
 
           
             Time.timeScale = 0;
-            (((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering)))).enabled = false;
+            GetComponent<dumpertuchsteering>().enabled = false;
             if (isDeathAds)
             {
                 AdsManager.ShowAdmobInterstitial();
@@ -498,7 +498,7 @@ public class dumperscript : MonoBehaviour
         {
             transform.rigidbody.Sleep();
             Time.timeScale = 0;
-            (((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering)))).enabled = false;
+            GetComponent<dumpertuchsteering>().enabled = false;
             gmstate = gamestate.nonplay;
             if (isDeathAds)
             {
@@ -514,7 +514,7 @@ public class dumperscript : MonoBehaviour
         {
             transform.rigidbody.Sleep();
             Time.timeScale = 0;
-            (((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering)))).enabled = false;
+            GetComponent<dumpertuchsteering>().enabled = false;
             gmstate = gamestate.nonplay;
 
             ShowDialog(Dialogs.Paused);
