@@ -12,7 +12,7 @@ public class SelectionMenu : MonoBehaviour
 	[NonSerialized]
 	public static int count;
 	public GameObject[] Arr;
-	private int highest_level_achieved;
+	private int highest_car_unlocked;
 	public GUIStyle TimeStyle;
 	public GUIStyle Lock1;
 	public GUIStyle Lock2;
@@ -25,7 +25,7 @@ public class SelectionMenu : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("HighestCar", 1);
 		}
-		this.highest_level_achieved = PlayerPrefs.GetInt("HighestCar");
+		this.highest_car_unlocked = PlayerPrefs.GetInt("HighestCar");
 		SelectionMenu.count = 0;
 		this.Arr[0].SetActive(true);
 		this.Arr[1].SetActive(false);
@@ -60,7 +60,7 @@ public class SelectionMenu : MonoBehaviour
 		{
 			Application.LoadLevel("MainMenu");
 		}
-		if (SelectionMenu.count + 1 > this.highest_level_achieved)
+		if (SelectionMenu.count + 1 > this.highest_car_unlocked)
 		{
 			if (SelectionMenu.count == 1)
 			{
@@ -70,7 +70,7 @@ public class SelectionMenu : MonoBehaviour
 					if (PlayerPrefs.GetInt("HighestCar") <= 1)
 					{
 						PlayerPrefs.SetInt("HighestCar", 2);
-						this.highest_level_achieved = PlayerPrefs.GetInt("HighestCar");
+						this.highest_car_unlocked = PlayerPrefs.GetInt("HighestCar");
 					}
 				}
 			}
@@ -82,7 +82,7 @@ public class SelectionMenu : MonoBehaviour
 					if (PlayerPrefs.GetInt("HighestCar") <= 2)
 					{
 						PlayerPrefs.SetInt("HighestCar", 3);
-						this.highest_level_achieved = PlayerPrefs.GetInt("HighestCar");
+						this.highest_car_unlocked = PlayerPrefs.GetInt("HighestCar");
 					}
 				}
 			}
@@ -133,7 +133,7 @@ public class SelectionMenu : MonoBehaviour
 				}
 			}
 		}
-		if (SelectionMenu.count + 1 <= this.highest_level_achieved && GUI.Button(new Rect(Screen.width * 0.78f, Screen.height * 0.8f, Screen.width * 0.2f, Screen.width * 0.2f * 0.25f), string.Empty, this.playStyle))
+		if (SelectionMenu.count + 1 <= this.highest_car_unlocked && GUI.Button(new Rect(Screen.width * 0.78f, Screen.height * 0.8f, Screen.width * 0.2f, Screen.width * 0.2f * 0.25f), string.Empty, this.playStyle))
 		{
 			PlayerPrefs.SetString("PlayerCar", this.Arr[SelectionMenu.count].name);
 			this.StartCoroutine(this.showLoading());
