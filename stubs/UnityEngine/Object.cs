@@ -45,7 +45,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T> () { return gameObject.GetComponent<T>(); }
-		public Component GetComponent (Type type) { return gameObject.GetComponent(type); }
 		public Component GetComponent (string type) { return gameObject.components.FirstOrDefault(c => c.GetType().Name == type); }
 
 		// Unity 4's shortcuts to the object's other components.
@@ -105,7 +104,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T> () { return components.OfType<T>().FirstOrDefault(); }
-		public Component GetComponent (Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 
 		// Unity's message: calls the method on every script of the object; one that returns IEnumerator runs as a coroutine.
 		public void SendMessage (string methodName, object value = null)
